@@ -1,0 +1,46 @@
+using UnityEngine;
+
+/// <summary>
+/// Enemy health: it dies once, counts down the enemy total and is removed after its death
+/// animation.
+/// </summary>
+public class Health_AI1 : MonoBehaviour
+{
+    /// <summary>
+    /// Static, so every Health_AI1 instance shares this one value and any hit on one lowers it for
+    /// all.
+    /// </summary>
+    public static int currentHealth = 10; //how much health we have
+    private Animator animator;
+
+    public static Health_AI1 instance; //singleton
+
+    public void Damage(int damageAmount) //amount of heath enemy gets taken away
+    {
+        currentHealth -= damageAmount;
+        // The value flag makes the death branch run only once, even if more hits land during the 3
+        // second delay.
+        if (currentHealth <= 0 && value == false) //check if health is less than or equal to 0
+        {
+            value = true;
+            //Switch Death
+            GameManager.ins.enemycounter--;
+            animator.SetBool("isDead", true);
+            // The 3 second delay lets the isDead animation play before the object is destroyed.
+            Invoke("WaitforTime", 3f);
+        }
+    }
+    public bool value;
+    private void WaitforTime()
+    {
+        Destroy(this.gameObject); //destroy gameObject that has this script attached
+    }
+    // Use this for initialization
+    void Start()
+    {
+        value = false;
+        instance = this;
+        animator = GetComponent<Animator>();
+        
+    }
+}

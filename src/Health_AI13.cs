@@ -1,0 +1,54 @@
+using UnityEngine;
+
+/// <summary>
+/// A later-wave enemy that stays idle until its patrol is switched on after a delay.
+/// </summary>
+public class Health_AI13 : MonoBehaviour
+{
+    /// <summary>
+    /// Static, so every Health_AI13 instance shares this one value.
+    /// </summary>
+    public static int currentHealth = 20; //how much health we have
+    private Animator animator;
+
+    public static Health_AI13 instance; //singleton
+
+    public void Damage(int damageAmount) //amount of heath enemy gets taken away
+    {
+        currentHealth -= damageAmount;
+        // The value flag stops the enemy counter being decremented twice for one death.
+        if (currentHealth <= 0 && value == false) //check if health is less than or equal to 0
+        {
+            value = true;
+            //Switch Death
+            GameManager.ins.enemycounter--;
+
+            animator.SetBool("isDead", true);
+            // The 3 second delay lets the isDead animation play before the object is destroyed.
+            Invoke("WaitforTime", 3f);
+        }
+    }
+    public bool value;
+    private void WaitforTime()
+    {
+        Destroy(this.gameObject); //destroy gameObject that has this script attached
+    }
+    // Use this for initialization
+    void Start()
+    {
+        value = false;
+        instance = this;
+        animator = GetComponent<Animator>();
+        // Patrol starts 2 + 75 = 77 seconds after Start.
+        Invoke("Play", 2f);
+    }
+    public void Play()
+    {
+        Invoke("Delay", 75f);
+    }
+    void Delay()
+    {
+        // Needs a Patrol_AI on the same object, left disabled until now.
+        this.gameObject.transform.gameObject.GetComponent<Patrol_AI>().enabled = true;
+    }
+}

@@ -1,0 +1,60 @@
+using UnityEngine;
+
+/// <summary>
+/// A wave enemy that starts patrolling and flashes the wave warning with the alarm.
+/// </summary>
+public class Health_AI1c : MonoBehaviour
+{
+    /// <summary>
+    /// Static, so every Health_AI1c instance shares this one value.
+    /// </summary>
+    public static int currentHealth = 16; //how much health we have
+    private Animator animator;
+
+    public static Health_AI1c instance; //singleton
+
+    public void Damage(int damageAmount) //amount of heath enemy gets taken away
+    {
+        currentHealth -= damageAmount;
+        // The value flag stops the enemy counter being decremented twice for one death.
+        if (currentHealth <= 0 && value == false) //check if health is less than or equal to 0
+        {
+            value = true;
+            GameManager.ins.enemycounter--;
+            //Switch Death
+            animator.SetBool("isDead", true);
+            // The 3 second delay lets the isDead animation play before the object is destroyed.
+            Invoke("WaitforTime", 3f);
+        }
+    }
+    public bool value;
+    private void WaitforTime()
+    {
+        Destroy(this.gameObject); //destroy gameObject that has this script attached
+    }
+    // Use this for initialization
+    void Start()
+    {
+        value = false;
+        instance = this;
+        animator = GetComponent<Animator>();
+        // Warning and patrol start 2 + 60 = 62 seconds after Start.
+        Invoke("Play", 2f);
+    }
+    public void Play()
+    {
+        Invoke("Delay", 60f);
+    }
+    void Delay()
+    {
+        GameManager.ins.enemywavepanel.SetActive(true);
+        GameManager.ins.warningSound.Play();
+        this.gameObject.transform.gameObject.GetComponent<Patrol_AI>().enabled=true;
+        // The warning panel stays up for 2 seconds, so it hides at 64 seconds.
+        Invoke("off", 2f);
+    }
+    private void off()
+    {
+        GameManager.ins.enemywavepanel.SetActive(false);
+    }
+}
