@@ -26,6 +26,7 @@ namespace UnityEngine
         static int levelToLoad = -1;
 
         public static int loadedLevel = -1;
+        public static int loads;
         public static bool quit;
 
         public static IEnumerable<GameObject> SceneObjects
@@ -154,6 +155,7 @@ namespace UnityEngine
                 behaviours.Clear();
                 pending.Clear();
                 loadedLevel = index;
+                loads++;
                 sceneBuilders[index]();
             }
         }
