@@ -253,9 +253,8 @@ public class GameManager : MonoBehaviour
 			currentrewartext.text = Finalreward.ToString ();
 
 
-			// Only MainMenu.currentCash goes into saved Coins; the headshot bonus appears in the
-			// shown reward but is never saved.
-			PlayerPrefs.SetInt ("Coins", PlayerPrefs.GetInt ("Coins") + MainMenu.currentCash);
+			// The reward shown, headshot bonus included, is what goes into saved Coins.
+			PlayerPrefs.SetInt ("Coins", PlayerPrefs.GetInt ("Coins") + Finalreward);
 
 			// The highest level reached only rises, so replaying an earlier level leaves Levels
 			// unchanged.
@@ -295,9 +294,7 @@ public class GameManager : MonoBehaviour
 				bodyCount++;
 				body2 = true;
 			}
-			// Both this line and the one above test enemy2, so killing enemy2 adds 2 to bodyCount
-			// on these levels.
-			if (enemy2 == null && body3 ==false) {
+			if (enemy3 == null && body3 ==false) {
 				bodyCount++;
 				body3 = true;
 			}
@@ -317,7 +314,7 @@ public class GameManager : MonoBehaviour
 				bodyCount++;
 				body2 = true;
 			}
-			if (enemy2 == null && body3 == false ) {
+			if (enemy3 == null && body3 == false ) {
 				bodyCount++;
 				body3 = true;
 			}
@@ -521,49 +518,47 @@ public class GameManager : MonoBehaviour
 				bodyCount++;
 				body2 = true;
 			}
-			// On levels 15 to 18 the flags run one step behind the enemies from here on: enemy2
-			// sets both body2 and body3, and enemy3 through enemy11 map to body4 through body12.
-			if (enemy2 == null && body3 == false ) {
+			if (enemy3 == null && body3 == false ) {
 				bodyCount++;
 				body3 = true;
 			}
 			
-			if (enemy3 == null && body4 == false ) {
+			if (enemy4 == null && body4 == false ) {
 				bodyCount++;
 				body4 = true;
 			}
-			if (enemy4 == null && body5 == false ) {
+			if (enemy5 == null && body5 == false ) {
 				bodyCount++;
 				body5 = true;
 			}
 			
-			if (enemy5 == null && body6 == false ) {
+			if (enemy6 == null && body6 == false ) {
 				bodyCount++;
 				body6 = true;
 			}
 			
-			if (enemy6 == null && body7 == false ) {
+			if (enemy7 == null && body7 == false ) {
 				bodyCount++;
 				body7 = true;
 			}
-			if (enemy7 == null && body8 == false ) {
+			if (enemy8 == null && body8 == false ) {
 				bodyCount++;
 				body8 = true;
 			}
 			
-			if (enemy8 == null && body9 == false ) {
+			if (enemy9 == null && body9 == false ) {
 				bodyCount++;
 				body9 = true;
 			}
-			if (enemy9 == null && body10 == false ) {
+			if (enemy10 == null && body10 == false ) {
 				bodyCount++;
 				body10 = true;
 			}
-			if (enemy10 == null && body11 == false ) {
+			if (enemy11 == null && body11 == false ) {
 				bodyCount++;
 				body11 = true;
 			}
-			if (enemy11 == null && body12 == false ) {
+			if (enemy12 == null && body12 == false ) {
 				bodyCount++;
 				body12 = true;
 			}

@@ -39,6 +39,7 @@ public class Health_AI1 : MonoBehaviour
     void Start()
     {
         value = false;
+        currentHealth = 10;
         instance = this;
         animator = GetComponent<Animator>();
         

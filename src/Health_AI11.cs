@@ -36,6 +36,7 @@ public class Health_AI11 : MonoBehaviour
     void Start()
     {
         value = false;
+        currentHealth = 18;
         instance = this;
         animator = GetComponent<Animator>();
         // Patrol starts 2 + 70 = 72 seconds after Start.

@@ -36,6 +36,7 @@ public class Health_AI12 : MonoBehaviour
     void Start()
     {
         value = false;
+        currentHealth = 20;
         instance = this;
         animator = GetComponent<Animator>();
         // The warning and patrol come 2 + 75 = 77 seconds after Start.
@@ -51,6 +52,7 @@ public class Health_AI12 : MonoBehaviour
         GameManager.ins.enemywavepanel.SetActive(true);
         GameManager.ins.warningSound.Play();
         this.gameObject.transform.gameObject.GetComponent<Patrol_AI>().enabled = true;
+        Invoke("off", 2f);
     }
     private void off()
     {

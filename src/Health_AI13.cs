@@ -37,6 +37,7 @@ public class Health_AI13 : MonoBehaviour
     void Start()
     {
         value = false;
+        currentHealth = 20;
         instance = this;
         animator = GetComponent<Animator>();
         // Patrol starts 2 + 75 = 77 seconds after Start.

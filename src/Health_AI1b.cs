@@ -36,6 +36,7 @@ public class Health_AI1b : MonoBehaviour
     void Start()
     {
         value = false;
+        currentHealth = 12;
         instance = this;
         animator = GetComponent<Animator>();
         // Patrol starts 2 + 20 = 22 seconds after Start, with no warning of its own.

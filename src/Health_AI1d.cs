@@ -36,6 +36,7 @@ public class Health_AI1d : MonoBehaviour
     void Start()
     {
         value = false;
+        currentHealth = 16;
         instance = this;
         animator = GetComponent<Animator>();
         // Patrol starts 2 + 60 = 62 seconds after Start, with no warning of its own.

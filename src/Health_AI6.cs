@@ -36,6 +36,7 @@ public class Health_AI6 : MonoBehaviour
     void Start()
     {
         value = false;
+        currentHealth = 16;
         instance = this;
         animator = GetComponent<Animator>();
         // Warning and patrol start 2 + 60 = 62 seconds after Start.

@@ -35,6 +35,8 @@ public class Health_Civilian : MonoBehaviour
             // There is no once-only guard, so every further hit at zero or below shows the panel
             // and ads again.
             levelFailedPanel.SetActive(true);            
+            gameplaypanel.SetActive(false);
+            GameManager.ins.levefailedsound.Play();
             animator.SetBool("isRunning", true);
             AdsManager.Instance.ShowBannerAtTopLeft();
             AdsManager.Instance.nativeaddLarge();

@@ -420,37 +420,37 @@ public class SniperShooting : MonoBehaviour {
 						headShotCount++;
 						body1 = true;
 					}
-					if (hit.collider.tag == "Head1" && body1==false) {
+					if (hit.collider.tag == "Head1" && body2==false) {
 						headShotCount++;
 						body2 = true;
 					}
-					if (hit.collider.tag == "Head2" && body1==false) {
+					if (hit.collider.tag == "Head2" && body3==false) {
 						headShotCount++;
 						body3 = true;
 					}
-					if (hit.collider.tag == "Head3" && body1==false) {
+					if (hit.collider.tag == "Head3" && body4==false) {
 						headShotCount++;
-						body1 = true;
+						body4 = true;
 					}
-					if (hit.collider.tag == "Head4" && body1==false) {
+					if (hit.collider.tag == "Head4" && body5==false) {
 						headShotCount++;
-						body2 = true;
+						body5 = true;
 					}
-					if (hit.collider.tag == "Head5" && body1==false) {
+					if (hit.collider.tag == "Head5" && body6==false) {
 						headShotCount++;
-						body3 = true;
+						body6 = true;
 					}
-					if (hit.collider.tag == "Head6" && body1==false) {
+					if (hit.collider.tag == "Head6" && body7==false) {
 						headShotCount++;
-						body1 = true;
+						body7 = true;
 					}
-					if (hit.collider.tag == "Head7" && body1==false) {
+					if (hit.collider.tag == "Head7" && body8==false) {
 						headShotCount++;
-						body2 = true;
+						body8 = true;
 					}
-					if (hit.collider.tag == "Head8" && body1==false) {
+					if (hit.collider.tag == "Head8" && body9==false) {
 						headShotCount++;
-						body3 = true;
+						body9 = true;
 					}
 				} else if (MainMenu.currentlevel>10 && MainMenu.currentlevel<15) {
 					if (hit.collider.tag == "Head" && body1==false) {
@@ -498,49 +498,49 @@ public class SniperShooting : MonoBehaviour {
 						headShotCount++;
 						body1 = true;
 					}
-					if (hit.collider.tag == "Head1" && body1==false) {
+					if (hit.collider.tag == "Head1" && body2==false) {
 						headShotCount++;
 						body2 = true;
 					}
-					if (hit.collider.tag == "Head2" && body1==false) {
+					if (hit.collider.tag == "Head2" && body3==false) {
 						headShotCount++;
 						body3 = true;
 					}
-					if (hit.collider.tag == "Head3" && body1==false) {
+					if (hit.collider.tag == "Head3" && body4==false) {
 						headShotCount++;
-						body1 = true;
+						body4 = true;
 					}
-					if (hit.collider.tag == "Head4" && body1==false) {
+					if (hit.collider.tag == "Head4" && body5==false) {
 						headShotCount++;
-						body2 = true;
+						body5 = true;
 					}
-					if (hit.collider.tag == "Head5" && body1==false) {
+					if (hit.collider.tag == "Head5" && body6==false) {
 						headShotCount++;
-						body3 = true;
+						body6 = true;
 					}
-					if (hit.collider.tag == "Head6" && body1==false) {
+					if (hit.collider.tag == "Head6" && body7==false) {
 						headShotCount++;
-						body1 = true;
+						body7 = true;
 					}
-					if (hit.collider.tag == "Head7" && body1==false) {
+					if (hit.collider.tag == "Head7" && body8==false) {
 						headShotCount++;
-						body2 = true;
+						body8 = true;
 					}
-					if (hit.collider.tag == "Head8" && body1==false) {
+					if (hit.collider.tag == "Head8" && body9==false) {
 						headShotCount++;
-						body3 = true;
+						body9 = true;
 					}
-					if (hit.collider.tag == "Head9" && body1==false) {
+					if (hit.collider.tag == "Head9" && body10==false) {
 						headShotCount++;
-						body1 = true;
+						body10 = true;
 					}
-					if (hit.collider.tag == "Head10" && body1==false) {
+					if (hit.collider.tag == "Head10" && body11==false) {
 						headShotCount++;
-						body2 = true;
+						body11 = true;
 					}
-					if (hit.collider.tag == "Head11" && body1==false) {
+					if (hit.collider.tag == "Head11" && body12==false) {
 						headShotCount++;
-						body3 = true;
+						body12 = true;
 					}
 				} else if (MainMenu.currentlevel>18 && MainMenu.currentlevel<21) {
 					if (hit.collider.tag == "Head" && body1==false) {
