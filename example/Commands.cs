@@ -70,7 +70,13 @@ public static class Commands
                 }
                 break;
             case "level":
-                Find<MainMenu>().levelSelect(int.Parse(argument));
+                MainMenu menu = Find<MainMenu>();
+                if (!menu.levels[int.Parse(argument) - 1].GetComponent<Button>().interactable)
+                {
+                    Console.WriteLine("level " + argument + " is locked");
+                    return;
+                }
+                menu.levelSelect(int.Parse(argument));
                 break;
             case "wait":
                 Wait(float.Parse(argument, System.Globalization.CultureInfo.InvariantCulture));

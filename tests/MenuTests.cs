@@ -150,6 +150,10 @@ public class MenuTests
     {
         Menu();
         Run("level 3");
+        Assert.False(Panel("LoadingPanel").activeSelf);
+        PlayerPrefs.SetInt("Levels", 2);
+        Commands.Start();
+        Run("level 3");
         Assert.Equal(3, MainMenu.currentlevel);
         Assert.Equal(300, MainMenu.currentCash);
         Assert.True(Panel("LoadingPanel").activeSelf);

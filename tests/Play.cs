@@ -28,10 +28,13 @@ static class Play
         return Find<MainMenu>();
     }
 
-    // From a fresh menu: the weapon (Rifle1 or Sniper), then level N, until Gameplay has started.
+    // From a fresh menu with level N open: the weapon (Rifle1 or Sniper), then level N, until
+    // Gameplay has started.
     public static GameManager Level(int level, string weapon = "Rifle1")
     {
-        Menu();
+        Fresh();
+        PlayerPrefs.SetInt("Levels", level - 1);
+        Commands.Start();
         Run("click Play");
         if (weapon == "Sniper")
         {
