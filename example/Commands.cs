@@ -124,22 +124,30 @@ public static class Commands
         Frame();
     }
 
-    // The active panels (the objects right under the canvas) and every active Text under them.
-    public static void PrintScreen()
+    // The loaded scene's canvas, whose direct children are the panels.
+    public static Transform Canvas()
     {
         foreach (GameObject go in Host.SceneObjects)
         {
             if (go.name == "Canvas" && go.transform.parent == null)
             {
-                for (int i = 0; i < go.transform.childCount; i++)
-                {
-                    GameObject panel = go.transform.GetChild(i).gameObject;
-                    if (panel.activeInHierarchy)
-                    {
-                        Console.WriteLine("[" + panel.name + "]");
-                        PrintTexts(panel.transform, "  ");
-                    }
-                }
+                return go.transform;
+            }
+        }
+        return null;
+    }
+
+    // The active panels and every active Text under them.
+    public static void PrintScreen()
+    {
+        Transform canvas = Canvas();
+        for (int i = 0; canvas != null && i < canvas.childCount; i++)
+        {
+            GameObject panel = canvas.GetChild(i).gameObject;
+            if (panel.activeInHierarchy)
+            {
+                Console.WriteLine("[" + panel.name + "]");
+                PrintTexts(panel.transform, "  ");
             }
         }
     }

@@ -233,10 +233,12 @@ public static class Scenes
             enemy.AddComponent<Rigidbody>();
             Type health = typeof(GameManager).Assembly.GetType("Health_AI" + suffix);
             enemy.AddComponent(health);
-            Make("Head", enemy.transform, new Vector3(0, 1.7f, 0)).AddComponent<Collider>().radius = 0.25f;
-            enemy.transform.Find("Head").gameObject.tag = "Head" + suffix;
-            Make("Body", enemy.transform, new Vector3(0, 1, 0)).AddComponent<Collider>().radius = 0.4f;
-            enemy.transform.Find("Body").gameObject.tag = "Body" + suffix;
+            GameObject head = Make("Head", enemy.transform, new Vector3(0, 1.7f, 0));
+            head.tag = "Head" + suffix;
+            head.AddComponent<Collider>().radius = 0.25f;
+            GameObject body = Make("Body", enemy.transform, new Vector3(0, 1, 0));
+            body.tag = "Body" + suffix;
+            body.AddComponent<Collider>().radius = 0.4f;
 
             Type shooterType = Shooters[i % Shooters.Length];
             Component shooter = enemy.AddComponent(shooterType);

@@ -77,14 +77,7 @@ static class Play
 
     public static GameObject Panel(string name)
     {
-        foreach (GameObject go in Host.SceneObjects)
-        {
-            if (go.name == "Canvas")
-            {
-                return go.transform.Find(name).gameObject;
-            }
-        }
-        return null;
+        return Commands.Canvas().Find(name).gameObject;
     }
 
     public static string Text(string panel, string name)

@@ -23,6 +23,7 @@ namespace UnityEngine
         static readonly List<Pending> pending = new List<Pending>();
         static readonly Dictionary<int, string> sceneNames = new Dictionary<int, string>();
         static readonly Dictionary<int, Action> sceneBuilders = new Dictionary<int, Action>();
+        static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         static int levelToLoad = -1;
 
         public static int loadedLevel = -1;
@@ -81,7 +82,11 @@ namespace UnityEngine
 
         static void Call(MonoBehaviour mb, string method)
         {
-            MethodInfo m = mb.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+            if (!methods.TryGetValue((mb.GetType(), method), out MethodInfo m))
+            {
+                m = mb.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+                methods[(mb.GetType(), method)] = m;
+            }
             if (m == null)
             {
                 return;
@@ -148,20 +153,15 @@ namespace UnityEngine
             {
                 int index = levelToLoad;
                 levelToLoad = -1;
-                foreach (GameObject go in sceneObjects.ToArray())
-                {
-                    go.DestroyTree();
-                }
-                behaviours.Clear();
-                pending.Clear();
+                Unload();
                 loadedLevel = index;
                 loads++;
                 sceneBuilders[index]();
             }
         }
 
-        // Puts the engine back as it is when the program starts, with no scene loaded.
-        public static void Reset()
+        // Destroys the loaded scene's objects, with their pending Invokes and coroutines.
+        static void Unload()
         {
             foreach (GameObject go in sceneObjects.ToArray())
             {
@@ -169,6 +169,12 @@ namespace UnityEngine
             }
             behaviours.Clear();
             pending.Clear();
+        }
+
+        // Puts the engine back as it is when the program starts, with no scene loaded.
+        public static void Reset()
+        {
+            Unload();
             levelToLoad = -1;
             loadedLevel = -1;
             quit = false;
