@@ -147,6 +147,7 @@ public static class Scenes
         sniperSet.AddComponent<Gun_Animation>();
         sniper.sniper = Make("Sniper", sniperSet.transform);
         sniper.gunEnd = sniper.sniper.transform;
+        sniper.gunDamage = 15;
         Make("RayViewer", player.transform).AddComponent<Ray_Viewer>();
 
         GameObject weapons = Make("Weapons", null);

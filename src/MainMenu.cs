@@ -51,9 +51,9 @@ public class MainMenu : MonoBehaviour {
         // example, 10 unlocked gives 0.5 and scrolls halfway.
         values = PlayerPrefs.GetInt("Levels") / 20f;
 		levelChange.GetComponent<ScrollRect> ().horizontalNormalizedPosition = values ;
-		// The loop is inclusive: a saved value of 3 enables levels[0] to levels[3]. The array must
-		// be longer than the saved value.
-		for (int i= 0; i <= PlayerPrefs.GetInt("Levels"); i++) {
+		// The loop is inclusive: a saved value of 3 enables levels[0] to levels[3]. It stops at the
+		// last level button, so all of them are open once the last level is done.
+		for (int i= 0; i <= PlayerPrefs.GetInt("Levels") && i < levels.Length; i++) {
 			levels [i].GetComponent<Button> ().interactable = true;
 		}
 

@@ -63,12 +63,13 @@ public class GameplayTests
     [Fact]
     public void SwitchGunAnimationAndAimingRay()
     {
-        Level(1);
+        GameManager game = Level(1);
         Run("switch");
         Assert.True(Find<SniperShooting>().gameObject.activeInHierarchy);
         Assert.False(Find<Raycast_Shooting>().gameObject.activeInHierarchy);
         Assert.True(Panel("GameplayPanel").transform.Find("ScopeButton").gameObject.activeSelf);
-        Run("fire");
+        Shoot("Body");
+        Assert.Equal(2, game.enemycounter);
         Assert.True(Find<Gun_Animation>().GetComponent<Animator>().GetBool("gunAnimation"));
         Run("switch");
         Assert.True(Find<Raycast_Shooting>().gameObject.activeInHierarchy);

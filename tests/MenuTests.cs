@@ -41,6 +41,19 @@ public class MenuTests
     }
 
     [Fact]
+    public void MenuAfterTheLastLevelOpensEveryLevel()
+    {
+        Fresh();
+        PlayerPrefs.SetInt("Levels", 20);
+        GameManager.isLevelSelection = true;
+        Commands.Start();
+        MainMenu menu = Find<MainMenu>();
+
+        Assert.True(Panel("LevelSelectionPanel").activeSelf);
+        Assert.All(menu.levels, level => Assert.True(level.GetComponent<Button>().interactable));
+    }
+
+    [Fact]
     public void MenuButtonsSwitchPanels()
     {
         Menu();
