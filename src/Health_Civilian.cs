@@ -30,10 +30,10 @@ public class Health_Civilian : MonoBehaviour
             animator.SetBool("isWalking", false);
             animator.SetBool("isRunning", true);
         }
-        else if (currentHealth <= 0)
+        else if (currentHealth <= 0 && currentHealth + damageAmount > 0)
         {
-            // There is no once-only guard, so every further hit at zero or below shows the panel
-            // and ads again.
+            // Only the hit that takes health to zero or below fails the level, so the panel and
+            // ads show once.
             levelFailedPanel.SetActive(true);            
             gameplaypanel.SetActive(false);
             GameManager.ins.levefailedsound.Play();

@@ -29,8 +29,8 @@ public class Patrol_AI : MonoBehaviour
         }
         
         agent.destination = points[destPoint].position;
-        // destPoint counts points already sent, so it reaches 8 after the eighth waypoint is
-        // given.
+        // destPoint counts points already sent, so it reaches points.Count after the last
+        // waypoint is given.
         destPoint++;
     }
     // Update is called once per frame
@@ -38,9 +38,8 @@ public class Patrol_AI : MonoBehaviour
     {
         if (!agent.pathPending && agent.remainingDistance < 0.5f)
         {
-            // Below 8 points sent it keeps running; with fewer than 8 waypoints it never reaches
-            // the shooting branch.
-            if (destPoint < 8)
+            // Until every waypoint has been sent it keeps running; then it stops and shoots.
+            if (destPoint < points.Count)
             {
                 animator.SetBool("isRunning", true);
                 animator.SetBool("isShooting", false);

@@ -16,8 +16,8 @@ public class Raycast_Shooting : MonoBehaviour
 	public static Raycast_Shooting instance;
 
 	/// <summary>
-	/// Damage dealt per hit. Rifle_Switch sets it from the chosen rifle, and every head shot
-	/// overwrites it with 20.
+	/// Damage dealt per body or civilian hit. Rifle_Switch sets it from the chosen rifle; a head
+	/// shot deals 20 and leaves it as it is.
 	/// </summary>
 	public int gunDamage;
 	public Transform gunEnd;
@@ -283,14 +283,12 @@ public class Raycast_Shooting : MonoBehaviour
 				{
 					Debug.Log("Head shot 1");
 					// A head shot deals a fixed 20 in place of the rifle's damage.
-					gunDamage = 20;
-					Health_AI.instance.Damage(gunDamage);
+					Health_AI.instance.Damage(20);
 					GameManager.ins.headshotsound.Play();
 
 				}
 
-				// A body hit uses the current gunDamage, which is the rifle's value set by
-				// Rifle_Switch until the first head shot replaces it.
+				// A body hit uses gunDamage, the rifle's value set by Rifle_Switch.
 				if (hit.collider.tag == "Body")
 				{
 					Health_AI.instance.Damage(gunDamage);
@@ -301,8 +299,7 @@ public class Raycast_Shooting : MonoBehaviour
 				if (hit.collider.tag == "Head1")
 				{
 					Debug.Log("Head shot 2");
-					gunDamage = 20;
-					Health_AI1.instance.Damage(gunDamage);
+					Health_AI1.instance.Damage(20);
 					GameManager.ins.headshotsound.Play();
 
 
@@ -316,8 +313,7 @@ public class Raycast_Shooting : MonoBehaviour
 				if (hit.collider.tag == "Head2")
 				{
 					Debug.Log("Head shot 3");
-					gunDamage = 20;
-					Health_AI2.instance.Damage(gunDamage);
+					Health_AI2.instance.Damage(20);
 					GameManager.ins.headshotsound.Play();
 
 
@@ -334,8 +330,7 @@ public class Raycast_Shooting : MonoBehaviour
 
 				{
 
-					gunDamage = 20;
-					Health_AI1a.instance.Damage(gunDamage);
+					Health_AI1a.instance.Damage(20);
 					GameManager.ins.headshotsound.Play();
 
 
@@ -349,8 +344,7 @@ public class Raycast_Shooting : MonoBehaviour
 				if (hit.collider.tag == "Head1b")
 				{
 
-					gunDamage = 20;
-					Health_AI1b.instance.Damage(gunDamage);
+					Health_AI1b.instance.Damage(20);
 					GameManager.ins.headshotsound.Play();
 
 
@@ -364,8 +358,7 @@ public class Raycast_Shooting : MonoBehaviour
 				if (hit.collider.tag == "Head1c")
 				{
 
-					gunDamage = 20;
-					Health_AI1c.instance.Damage(gunDamage);
+					Health_AI1c.instance.Damage(20);
 					GameManager.ins.headshotsound.Play();
 
 
@@ -379,8 +372,7 @@ public class Raycast_Shooting : MonoBehaviour
 				if (hit.collider.tag == "Head1d")
 				{
 
-					gunDamage = 20;
-					Health_AI1d.instance.Damage(gunDamage);
+					Health_AI1d.instance.Damage(20);
 					GameManager.ins.headshotsound.Play();
 
 
@@ -394,8 +386,7 @@ public class Raycast_Shooting : MonoBehaviour
 				if (hit.collider.tag == "Head1e")
 				{
 
-					gunDamage = 20;
-					Health_AI1e.instance.Damage(gunDamage);
+					Health_AI1e.instance.Damage(20);
 					GameManager.ins.headshotsound.Play();
 
 
@@ -409,8 +400,7 @@ public class Raycast_Shooting : MonoBehaviour
 				if (hit.collider.tag == "Head3")
 				{
 					Debug.Log("Head shot 4");
-					gunDamage = 20;
-					Health_AI3.instance.Damage(gunDamage);
+					Health_AI3.instance.Damage(20);
 					GameManager.ins.headshotsound.Play();
 
 
@@ -424,8 +414,7 @@ public class Raycast_Shooting : MonoBehaviour
 				if (hit.collider.tag == "Head4")
 				{
 					Debug.Log("Head shot 5");
-					gunDamage = 20;
-					Health_AI4.instance.Damage(gunDamage);
+					Health_AI4.instance.Damage(20);
 					GameManager.ins.headshotsound.Play();
 
 
@@ -439,8 +428,7 @@ public class Raycast_Shooting : MonoBehaviour
 				if (hit.collider.tag == "Head5")
 				{
 					Debug.Log("Head shot 6");
-					gunDamage = 20;
-					Health_AI5.instance.Damage(gunDamage);
+					Health_AI5.instance.Damage(20);
 					GameManager.ins.headshotsound.Play();
 
 
@@ -454,8 +442,7 @@ public class Raycast_Shooting : MonoBehaviour
 				if (hit.collider.tag == "Head6")
 				{
 					Debug.Log("Head shot 7");
-					gunDamage = 20;
-					Health_AI6.instance.Damage(gunDamage);
+					Health_AI6.instance.Damage(20);
 					GameManager.ins.headshotsound.Play();
 
 
@@ -469,8 +456,7 @@ public class Raycast_Shooting : MonoBehaviour
 				if (hit.collider.tag == "Head7")
 				{
 					Debug.Log("Head shot 8");
-					gunDamage = 20;
-					Health_AI7.instance.Damage(gunDamage);
+					Health_AI7.instance.Damage(20);
 					GameManager.ins.headshotsound.Play();
 
 
@@ -484,8 +470,7 @@ public class Raycast_Shooting : MonoBehaviour
 				if (hit.collider.tag == "Head8")
 				{
 					Debug.Log("Head shot 9");
-					gunDamage = 20;
-					Health_AI8.instance.Damage(gunDamage);
+					Health_AI8.instance.Damage(20);
 					GameManager.ins.headshotsound.Play();
 
 
@@ -499,8 +484,7 @@ public class Raycast_Shooting : MonoBehaviour
 				if (hit.collider.tag == "Head9")
 				{
 					Debug.Log("Head shot 10");
-					gunDamage = 20;
-					Health_AI9.instance.Damage(gunDamage);
+					Health_AI9.instance.Damage(20);
 					GameManager.ins.headshotsound.Play();
 
 
@@ -514,8 +498,7 @@ public class Raycast_Shooting : MonoBehaviour
 				if (hit.collider.tag == "Head10")
 				{
 					Debug.Log("Head shot 11");
-					gunDamage = 20;
-					Health_AI10.instance.Damage(gunDamage);
+					Health_AI10.instance.Damage(20);
 					GameManager.ins.headshotsound.Play();
 
 
@@ -529,8 +512,7 @@ public class Raycast_Shooting : MonoBehaviour
 				if (hit.collider.tag == "Head11")
 				{
 					Debug.Log("Head shot 12");
-					gunDamage = 20;
-					Health_AI11.instance.Damage(gunDamage);
+					Health_AI11.instance.Damage(20);
 					GameManager.ins.headshotsound.Play();
 
 
@@ -544,8 +526,7 @@ public class Raycast_Shooting : MonoBehaviour
 				if (hit.collider.tag == "Head12")
 				{
 					Debug.Log("Head shot 13");
-					gunDamage = 20;
-					Health_AI12.instance.Damage(gunDamage);
+					Health_AI12.instance.Damage(20);
 					GameManager.ins.headshotsound.Play();
 
 
@@ -559,8 +540,7 @@ public class Raycast_Shooting : MonoBehaviour
 				if (hit.collider.tag == "Head13")
 				{
 					Debug.Log("Head shot 14");
-					gunDamage = 20;
-					Health_AI13.instance.Damage(gunDamage);
+					Health_AI13.instance.Damage(20);
 					GameManager.ins.headshotsound.Play();
 
 
@@ -574,8 +554,7 @@ public class Raycast_Shooting : MonoBehaviour
 				if (hit.collider.tag == "Head14")
 				{
 					Debug.Log("Head shot 15");
-					gunDamage = 20;
-					Health_AI14.instance.Damage(gunDamage);
+					Health_AI14.instance.Damage(20);
 					GameManager.ins.headshotsound.Play();
 
 
@@ -1039,8 +1018,7 @@ public class Raycast_Shooting : MonoBehaviour
 
 				
 
-				// Civilians take gunDamage in addition to any tag match, so a civilian hit right
-				// after a head shot takes 20.
+				// Civilians take gunDamage in addition to any tag match.
 				if (civilianHealth != null)
 				{
 					civilianHealth.Damage(gunDamage);
@@ -1111,11 +1089,11 @@ public class Raycast_Shooting : MonoBehaviour
 		audioSource.PlayOneShot(reload);
 		if (currentBullets < 0 || totalBullets > 0)
 		{
-			// The magazine refills to a fixed 50 and the full 50 is taken from the reserve,
-			// whatever was still in the magazine. With 20 left and 300 in reserve, the magazine
-			// becomes 50 and the reserve 250.
-			currentBullets = 50f;
-			bulletsLeft = totalBullets - 50f;
+			// The magazine is topped up to 50 with only the rounds it lacks, and with no more
+			// than the reserve holds. With 20 left and 300 in reserve, the magazine becomes 50 and
+			// the reserve 270; with 0 left and 10 in reserve, 10 and 0.
+			bulletsLeft = totalBullets - Mathf.Min(50f - currentBullets, totalBullets);
+			currentBullets = Mathf.Min(currentBullets + totalBullets, 50f);
 			totalBullets = bulletsLeft;
 		}
 	}

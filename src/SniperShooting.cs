@@ -141,71 +141,62 @@ public class SniperShooting : MonoBehaviour {
 				health1d = Health_AI1d.currentHealth;
 				health1e = Health_AI1e.currentHealth;
 
-				// Tags are compared exactly and are case-sensitive. A headshot sets gunDamage to
-				// 20 and leaves it there, so later body and civilian hits also deal 20. Before any
-				// headshot, body hits deal the inspector value.
+				// Tags are compared exactly and are case-sensitive. A headshot deals 20; body and
+				// civilian hits deal gunDamage, the inspector value.
 				if (hit.collider.tag == "Head") {
 					print ("Head shot 1");
-					gunDamage = 20;
 					GameManager.ins.headshotsound.Play ();
-					Health_AI.instance.Damage (gunDamage);
+					Health_AI.instance.Damage (20);
 				}
 				if (hit.collider.tag == "Body") {
 					Health_AI.instance.Damage (gunDamage);
 				}
 				if (hit.collider.tag == "Head1") {
 					print ("Head shot 2");
-					gunDamage = 20;
 					GameManager.ins.headshotsound.Play ();
-					Health_AI1.instance.Damage (gunDamage);
+					Health_AI1.instance.Damage (20);
 				}
 				if (hit.collider.tag == "Body1") {
 					Health_AI1.instance.Damage (gunDamage);
 				}
 				if (hit.collider.tag == "Head2") {
 					print ("Head shot 3");
-					gunDamage = 20;
 					GameManager.ins.headshotsound.Play ();
-					Health_AI2.instance.Damage (gunDamage);
+					Health_AI2.instance.Damage (20);
 				}
 				if (hit.collider.tag == "Body2") {
 					Health_AI2.instance.Damage (gunDamage);
 				}
 				if (hit.collider.tag == "Head1a") {
-					gunDamage = 20;
-					Health_AI1a.instance.Damage (gunDamage);
+					Health_AI1a.instance.Damage (20);
 					GameManager.ins.headshotsound.Play ();
 				}
 				if (hit.collider.tag == "Body1a") {
 					Health_AI1a.instance.Damage (gunDamage);
 				}
 				if (hit.collider.tag == "Head1b") {
-					gunDamage = 20;
-					Health_AI1b.instance.Damage (gunDamage);
+					Health_AI1b.instance.Damage (20);
 					GameManager.ins.headshotsound.Play ();
 				}
 				if (hit.collider.tag == "Body1b") {
 					Health_AI1b.instance.Damage (gunDamage);
 				}
 				if (hit.collider.tag == "Head1c") {
-					gunDamage = 20;
-					Health_AI1c.instance.Damage (gunDamage);
+					Health_AI1c.instance.Damage (20);
 					GameManager.ins.headshotsound.Play ();
 				}
 				if (hit.collider.tag == "Body1c") {
 					Health_AI1c.instance.Damage (gunDamage);
 				}
 				if (hit.collider.tag == "Head1d") {
-					gunDamage = 20;
-					Health_AI1d.instance.Damage (gunDamage);
+					Health_AI1d.instance.Damage (20);
 					GameManager.ins.headshotsound.Play ();
 				}
 				if (hit.collider.tag == "Body1d") {
 					Health_AI1d.instance.Damage (gunDamage);
 				}
 				if (hit.collider.tag == "Head1e") {
-					gunDamage = 20;
-					Health_AI1e.instance.Damage (gunDamage);
+					Health_AI1e.instance.Damage (20);
 					GameManager.ins.headshotsound.Play ();
 				}
 				if (hit.collider.tag == "Body1e") {
@@ -213,108 +204,96 @@ public class SniperShooting : MonoBehaviour {
 				}
 				if (hit.collider.tag == "Head3") {
 					print ("Head shot 4");
-					gunDamage = 20;
 					GameManager.ins.headshotsound.Play ();
-					Health_AI3.instance.Damage (gunDamage);
+					Health_AI3.instance.Damage (20);
 				}
 				if (hit.collider.tag == "Body3") {
 					Health_AI3.instance.Damage (gunDamage);
 				}
 				if (hit.collider.tag == "Head4") {
 					print ("Head shot 5");
-					gunDamage = 20;
 					GameManager.ins.headshotsound.Play ();
-					Health_AI4.instance.Damage (gunDamage);
+					Health_AI4.instance.Damage (20);
 				}
 				if (hit.collider.tag == "Body4") {
 					Health_AI4.instance.Damage (gunDamage);
 				}
 				if (hit.collider.tag == "Head5") {
 					print ("Head shot 6");
-					gunDamage = 20;
 					GameManager.ins.headshotsound.Play ();
-					Health_AI5.instance.Damage (gunDamage);
+					Health_AI5.instance.Damage (20);
 				}
 				if (hit.collider.tag == "Body5") {
 					Health_AI5.instance.Damage (gunDamage);
 				}
 				if (hit.collider.tag == "Head6") {
 					print ("Head shot 7");
-					gunDamage = 20;
 					GameManager.ins.headshotsound.Play ();
-					Health_AI6.instance.Damage (gunDamage);
+					Health_AI6.instance.Damage (20);
 				}
 				if (hit.collider.tag == "Body6") {
 					Health_AI6.instance.Damage (gunDamage);
 				}
 				if (hit.collider.tag == "Head7") {
 					print ("Head shot 8");
-					gunDamage = 20;
 					GameManager.ins.headshotsound.Play ();
-					Health_AI7.instance.Damage (gunDamage);
+					Health_AI7.instance.Damage (20);
 				}
 				if (hit.collider.tag == "Body7") {
 					Health_AI7.instance.Damage (gunDamage);
 				}
 				if (hit.collider.tag == "Head8") {
 					print ("Head shot 9");
-					gunDamage = 20;
 					GameManager.ins.headshotsound.Play ();
-					Health_AI8.instance.Damage (gunDamage);
+					Health_AI8.instance.Damage (20);
 				}
 				if (hit.collider.tag == "Body8") {
 					Health_AI8.instance.Damage (gunDamage);
 				}
 				if (hit.collider.tag == "Head9") {
 					print ("Head shot 10");
-					gunDamage = 20;
 					GameManager.ins.headshotsound.Play ();
-					Health_AI9.instance.Damage (gunDamage);
+					Health_AI9.instance.Damage (20);
 				}
 				if (hit.collider.tag == "Body9") {
 					Health_AI9.instance.Damage (gunDamage);
 				}
 				if (hit.collider.tag == "Head10") {
 					print ("Head shot 11");
-					gunDamage = 20;
 					GameManager.ins.headshotsound.Play ();
-					Health_AI10.instance.Damage (gunDamage);
+					Health_AI10.instance.Damage (20);
 				}
 				if (hit.collider.tag == "Body10") {
 					Health_AI10.instance.Damage (gunDamage);
 				}
 				if (hit.collider.tag == "Head11") {
 					print ("Head shot 12");
-					gunDamage = 20;
 					GameManager.ins.headshotsound.Play ();
-					Health_AI11.instance.Damage (gunDamage);
+					Health_AI11.instance.Damage (20);
 				}
 				if (hit.collider.tag == "Body11") {
 					Health_AI11.instance.Damage (gunDamage);
 				}
 				if (hit.collider.tag == "Head12") {
 					print ("Head shot 13");
-					gunDamage = 20;
 					GameManager.ins.headshotsound.Play ();
-					Health_AI12.instance.Damage (gunDamage);
+					Health_AI12.instance.Damage (20);
 				}
 				if (hit.collider.tag == "Body12") {
 					Health_AI12.instance.Damage (gunDamage);
 				}
 				if (hit.collider.tag == "Head13") {
 					print ("Head shot 14");
-					gunDamage = 20;
 					GameManager.ins.headshotsound.Play ();
-					Health_AI13.instance.Damage (gunDamage);
+					Health_AI13.instance.Damage (20);
 				}
 				if (hit.collider.tag == "Body13") {
 					Health_AI13.instance.Damage (gunDamage);
 				}
 				if (hit.collider.tag == "Head14") {
 					print ("Head shot 15");
-					gunDamage = 20;
 					GameManager.ins.headshotsound.Play ();
-					Health_AI14.instance.Damage (gunDamage);
+					Health_AI14.instance.Damage (20);
 				}
 				if (hit.collider.tag == "Body14") {
 					Health_AI14.instance.Damage (gunDamage);
@@ -625,15 +604,16 @@ public class SniperShooting : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// If the reserve holds any rounds, this chambers one and takes one from the reserve, so 0 and
-	/// 5 become 1 and 4. With an empty reserve and a non-negative chamber, nothing changes.
+	/// If the reserve holds any rounds and the chamber is empty, this chambers one and takes one
+	/// from the reserve, so 0 and 5 become 1 and 4; a chambered round stays and the reserve keeps
+	/// its 5. With an empty reserve and a non-negative chamber, nothing changes.
 	/// </summary>
 	public void Reload()
 	{
 				if(currentBullets<0 || totalBullets>0)
 				{
-					currentBullets=1;
-					bulletsLeft=totalBullets-1;
+					bulletsLeft=totalBullets-Mathf.Min(1-currentBullets,totalBullets);
+					currentBullets=Mathf.Min(currentBullets+totalBullets,1);
 
 					totalBullets=bulletsLeft;
 				}

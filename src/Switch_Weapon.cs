@@ -36,6 +36,7 @@ public class Switch_Weapon : MonoBehaviour {
 			reload2.SetActive (false);
 		}
 		else {
+			variable = false;
 			weapon1.SetActive (false);
 			weapon2.SetActive (true);
 			scopeButton.SetActive (true);

@@ -39,9 +39,19 @@ public class GameplayTests
         Shoot("Head1");
         Assert.Equal(1, Find<GameManager>().headShots);
         Assert.True(Find<GameManager>().headshotsound.isPlaying);
+        Shoot("Body2");
+        Assert.Equal(2, Health_AI2.currentHealth);
         Run("reload");
         Assert.Equal(50f, rifle.currentBullets);
-        Assert.Equal(250f, rifle.totalBullets);
+        Assert.Equal(297f, rifle.totalBullets);
+
+        rifle.currentBullets = 0;
+        rifle.totalBullets = 10;
+        Run("reload");
+        Assert.Equal(10f, rifle.currentBullets);
+        Assert.Equal(0f, rifle.totalBullets);
+        Shoot("Body2");
+        Assert.Equal(9f, rifle.currentBullets);
     }
 
     [Fact]
@@ -55,9 +65,15 @@ public class GameplayTests
         Assert.True(sniper.sniperfire.isPlaying);
         Assert.Equal(0f, sniper.currentBullets);
         Run("reload");
+        Run("reload");
         Assert.Equal(1f, sniper.currentBullets);
         Assert.Equal(4f, sniper.totalBullets);
         Assert.Equal("4", Text("GameplayPanel", "SniperAmmo/Reserve"));
+
+        Shoot("Head");
+        Run("reload");
+        Shoot("Body2");
+        Assert.Equal(-5, Health_AI2.currentHealth);
     }
 
     [Fact]
@@ -79,6 +95,11 @@ public class GameplayTests
         Vector3 expected = Tagged("Player1").transform.forward * 50f;
         Assert.Equal(expected.x, Debug.lastRayDirection.x, 3);
         Assert.Equal(expected.z, Debug.lastRayDirection.z, 3);
+
+        Level(1, "Sniper");
+        Run("switch");
+        Assert.True(Find<Raycast_Shooting>().gameObject.activeInHierarchy);
+        Assert.False(Find<SniperShooting>().gameObject.activeInHierarchy);
     }
 
     [Fact]
@@ -104,6 +125,8 @@ public class GameplayTests
     {
         Level(3);
         GameObject enemy = Tagged("Enemy1a");
+        GameObject shortRoute = Tagged("Enemy1b");
+        shortRoute.GetComponent<Patrol_AI>().path.waypoints.RemoveRange(4, 4);
         Run("wait 21.8");
         Assert.False(Panel("EnemyWavePanel").activeSelf);
         Assert.False(enemy.GetComponent<Patrol_AI>().enabled);
@@ -115,6 +138,7 @@ public class GameplayTests
         Assert.False(Panel("EnemyWavePanel").activeSelf);
         Run("wait 20");
         Assert.True(enemy.GetComponent<Animator>().GetBool("isShooting"));
+        Assert.True(shortRoute.GetComponent<Animator>().GetBool("isShooting"));
     }
 
     [Fact]

@@ -13,6 +13,7 @@ public class RuleTests
         Shoot("Head");
         Shoot("Head1");
         Shoot("Body2");
+        Shoot("Body2");
         Run("wait 4");
         Assert.True(Panel("LevelCompletePanel").activeSelf);
         Assert.Equal(40 + int.Parse(Text("LevelCompletePanel", "Reward")), PlayerPrefs.GetInt("Coins"));

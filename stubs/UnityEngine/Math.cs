@@ -1,4 +1,5 @@
-// Stand-in for Unity's Vector3, Quaternion and Color, with what the scripts and the host use.
+// Stand-in for Unity's Vector3, Quaternion, Color and Mathf, with what the scripts and the host
+// use.
 using System;
 
 namespace UnityEngine
@@ -113,5 +114,13 @@ namespace UnityEngine
         }
 
         public static readonly Color green = new Color(0, 1, 0, 1);
+    }
+
+    public static class Mathf
+    {
+        public static float Min(float a, float b)
+        {
+            return a < b ? a : b;
+        }
     }
 }
