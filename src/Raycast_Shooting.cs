@@ -1089,11 +1089,11 @@ public class Raycast_Shooting : MonoBehaviour
 		audioSource.PlayOneShot(reload);
 		if (currentBullets < 0 || totalBullets > 0)
 		{
-			// The magazine is topped up to 50 with only the rounds it lacks, and with no more
-			// than the reserve holds. With 20 left and 300 in reserve, the magazine becomes 50 and
-			// the reserve 270; with 0 left and 10 in reserve, 10 and 0.
-			bulletsLeft = totalBullets - Mathf.Min(50f - currentBullets, totalBullets);
-			currentBullets = Mathf.Min(currentBullets + totalBullets, 50f);
+			// The magazine is topped up to magazineSize (50) with only the rounds it lacks, and
+			// with no more than the reserve holds. With 20 left and 300 in reserve, the magazine
+			// becomes 50 and the reserve 270; with 0 left and 10 in reserve, 10 and 0.
+			bulletsLeft = totalBullets - Mathf.Min(magazineSize - currentBullets, totalBullets);
+			currentBullets = Mathf.Min(currentBullets + totalBullets, magazineSize);
 			totalBullets = bulletsLeft;
 		}
 	}

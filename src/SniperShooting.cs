@@ -612,8 +612,8 @@ public class SniperShooting : MonoBehaviour {
 	{
 				if(currentBullets<0 || totalBullets>0)
 				{
-					bulletsLeft=totalBullets-Mathf.Min(1-currentBullets,totalBullets);
-					currentBullets=Mathf.Min(currentBullets+totalBullets,1);
+					bulletsLeft=totalBullets-Mathf.Min(magazineSize-currentBullets,totalBullets);
+					currentBullets=Mathf.Min(currentBullets+totalBullets,magazineSize);
 
 					totalBullets=bulletsLeft;
 				}
