@@ -16,12 +16,12 @@ public class Switch_Weapon : MonoBehaviour {
 	public GameObject reload2;
 	public static int num;
 	/// <summary>
-	/// When true, the next SwitchWeapon call shows weapon2; each call flips it.
+	/// True while weapon1 is shown, so the next SwitchWeapon call shows weapon2; each call flips it.
 	/// </summary>
-	private bool variable;
+	private bool weapon1Shown;
 	// Use this for initialization
 	void Start () {
-		variable = true;
+		weapon1Shown = true;
 		num = MainMenu.rifle_code;
 		// Rifle codes 1 to 4 start on weapon1; any other code, including 0, starts on weapon2.
 		if (num == 1 || num == 2 || num == 3 || num == 4) {
@@ -36,7 +36,7 @@ public class Switch_Weapon : MonoBehaviour {
 			reload2.SetActive (false);
 		}
 		else {
-			variable = false;
+			weapon1Shown = false;
 			weapon1.SetActive (false);
 			weapon2.SetActive (true);
 			scopeButton.SetActive (true);
@@ -54,11 +54,11 @@ public class Switch_Weapon : MonoBehaviour {
 	
 	}
 	public void SwitchWeapon() {
-		if (variable) {
+		if (weapon1Shown) {
 			weapon1.SetActive (false);
 			weapon2.SetActive (true);
 			scopeButton.SetActive (true);
-			variable = false;
+			weapon1Shown = false;
 			shootButton1.SetActive (false);
 			shootButton2.SetActive (true);
 			interface1.SetActive (false);
@@ -70,7 +70,7 @@ public class Switch_Weapon : MonoBehaviour {
 			weapon1.SetActive (true);
 			weapon2.SetActive (false);
 			scopeButton.SetActive (false);
-			variable = true;
+			weapon1Shown = true;
 			shootButton1.SetActive (true);
 			shootButton2.SetActive (false);
 			interface1.SetActive (true);
