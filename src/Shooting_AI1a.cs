@@ -18,13 +18,12 @@ public class Shooting_AI1a : MonoBehaviour
     void Start()
     {
         instance = this;
-        Invoke("Dummy", 30f);
+        Invoke("StartFiring", 30f);
     }
 
     // Update is called once per frame
     void Update()
     {
-        Transform Player = shotspawn.Find("Player1");
         // Needs an object tagged Player1 in the scene on every frame, or the lookup returns null.
         shotspawn.LookAt(GameObject.FindGameObjectWithTag("Player1").transform);
     }
@@ -40,7 +39,7 @@ public class Shooting_AI1a : MonoBehaviour
         }
         
     }
-    void Dummy()
+    void StartFiring()
     {
         // The loop never ends; it stops only when this object is disabled or destroyed.
         StartCoroutine(Firing());

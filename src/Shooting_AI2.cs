@@ -18,13 +18,12 @@ public class Shooting_AI2 : MonoBehaviour
     void Start()
     {
         instance = this;
-        Invoke("Dummy", 80f);
+        Invoke("StartFiring", 80f);
     }
 
     // Update is called once per frame
     void Update()
     {
-        Transform Player = shotspawn.Find("Player1");
         // Needs an object tagged Player1 in the scene on every frame, or the lookup returns null.
         shotspawn.LookAt(GameObject.FindGameObjectWithTag("Player1").transform);
     }
@@ -39,7 +38,7 @@ public class Shooting_AI2 : MonoBehaviour
             yield return new WaitForSeconds(3f);
         }
     }
-    void Dummy()
+    void StartFiring()
     {
         // The loop never ends; it stops only when this object is disabled or destroyed.
         StartCoroutine(Firing());
