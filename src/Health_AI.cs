@@ -18,11 +18,11 @@ public class Health_AI : MonoBehaviour
     public void Damage(int damageAmount) //amount of heath enemy gets taken away
     {
         currentHealth -= damageAmount;
-        // The value flag makes the death branch run only once, even if more hits land during the 3
+        // The isDead flag makes the death branch run only once, even if more hits land during the 3
         // second delay.
-        if (currentHealth <= 0 && value == false) //check if health is less than or equal to 0
+        if (currentHealth <= 0 && isDead == false) //check if health is less than or equal to 0
         {
-            value = true;
+            isDead = true;
             //Switch Death
             GameManager.ins.enemycounter--;
             animator.SetBool("isDead", true);
@@ -30,7 +30,7 @@ public class Health_AI : MonoBehaviour
             Invoke("WaitforTime", 3f);
         }
     }
-    public bool value;
+    public bool isDead;
     private void WaitforTime()
     {
         Destroy(this.gameObject); //destroy gameObject that has this script attached
@@ -38,7 +38,7 @@ public class Health_AI : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        value = false;
+        isDead = false;
         currentHealth = 10;
         instance = this;
         animator = GetComponent<Animator>();

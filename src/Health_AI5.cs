@@ -16,10 +16,10 @@ public class Health_AI5 : MonoBehaviour
     public void Damage(int damageAmount) //amount of heath enemy gets taken away
     {
         currentHealth -= damageAmount;
-        // The value flag stops the enemy counter being decremented twice for one death.
-        if (currentHealth <= 0 && value == false) //check if health is less than or equal to 0
+        // The isDead flag stops the enemy counter being decremented twice for one death.
+        if (currentHealth <= 0 && isDead == false) //check if health is less than or equal to 0
         {
-            value = true;
+            isDead = true;
             //Switch Death
             GameManager.ins.enemycounter--;
             animator.SetBool("isDead", true);
@@ -27,7 +27,7 @@ public class Health_AI5 : MonoBehaviour
             Invoke("WaitforTime", 3f);
         }
     }
-    public bool value;
+    public bool isDead;
     private void WaitforTime()
     {
         Destroy(this.gameObject); //destroy gameObject that has this script attached
@@ -35,7 +35,7 @@ public class Health_AI5 : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        value = false;
+        isDead = false;
         currentHealth = 12;
         instance = this;
         animator = GetComponent<Animator>();
