@@ -51,7 +51,7 @@ public class Health_AI12 : MonoBehaviour
         // The panel is shared through GameManager, so any other script can hide it again.
         GameManager.ins.enemywavepanel.SetActive(true);
         GameManager.ins.warningSound.Play();
-        this.gameObject.transform.gameObject.GetComponent<Patrol_AI>().enabled = true;
+        GetComponent<Patrol_AI>().enabled = true;
         Invoke("off", 2f);
     }
     private void off()

@@ -49,7 +49,7 @@ public class Health_AI1b : MonoBehaviour
     void Delay()
     {
         // Needs a Patrol_AI on the same object, left disabled until now.
-        this.gameObject.transform.gameObject.GetComponent<Patrol_AI>().enabled=true;
+        GetComponent<Patrol_AI>().enabled=true;
     }
     private void off()
     {

@@ -50,7 +50,7 @@ public class Health_AI1c : MonoBehaviour
     {
         GameManager.ins.enemywavepanel.SetActive(true);
         GameManager.ins.warningSound.Play();
-        this.gameObject.transform.gameObject.GetComponent<Patrol_AI>().enabled=true;
+        GetComponent<Patrol_AI>().enabled=true;
         // The warning panel stays up for 2 seconds, so it hides at 64 seconds.
         Invoke("off", 2f);
     }

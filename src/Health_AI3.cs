@@ -48,7 +48,7 @@ public class Health_AI3 : MonoBehaviour
     }
     void Delay()
     {
-        this.gameObject.transform.gameObject.GetComponent<Patrol_AI>().enabled=true;
+        GetComponent<Patrol_AI>().enabled=true;
         GameManager.ins.enemywavepanel.SetActive(true);
         GameManager.ins.warningSound.Play();
         // The warning panel stays up for 2 seconds, so it hides at 24 seconds.

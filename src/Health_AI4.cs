@@ -49,6 +49,6 @@ public class Health_AI4 : MonoBehaviour
     void Delay()
     {
         // Needs a Patrol_AI on the same object, left disabled until now.
-        this.gameObject.transform.gameObject.GetComponent<Patrol_AI>().enabled=true;
+        GetComponent<Patrol_AI>().enabled=true;
     }
 }

@@ -50,7 +50,7 @@ public class Health_AI9 : MonoBehaviour
     {
         GameManager.ins.enemywavepanel.SetActive(true);
         GameManager.ins.warningSound.Play();
-        this.gameObject.transform.gameObject.GetComponent<Patrol_AI>().enabled=true;
+        GetComponent<Patrol_AI>().enabled=true;
         // The warning panel stays up for 2 seconds, so it hides at 74 seconds.
         Invoke("off", 2f);
     }
