@@ -6,10 +6,6 @@ public class GameManager : MonoBehaviour
 {
    public Transform Player;
 	public static GameManager ins;
-	public static GameManager ins1;
-	public static GameManager ins2;
-	public static GameManager ins3;
-	public static GameManager ins4;
 	public GameObject levelcommpletepanel,loadingpanel,pausepanel,gameplaypanel,enemywavepanel;
 	public int panelindex;
 	public static bool isLevelSelection;
@@ -44,13 +40,9 @@ public class GameManager : MonoBehaviour
        Player.transform.rotation = Player_postion [MainMenu.currentlevel-1].transform.rotation;
 	
 		Level_number [MainMenu.currentlevel - 1].SetActive (true);
-		// All five static handles point at this same instance, so any of them reaches the manager
-		// of the scene currently loaded.
+		// The static handle points at this instance, so other scripts reach the manager of the
+		// scene currently loaded.
 		GameManager.ins = this;
-		GameManager.ins1 = this;
-		GameManager.ins2 = this;
-		GameManager.ins3 = this;
-		GameManager.ins4 = this;
 		isLevelSelection=false;
 		bodyCount=0;
 		// FindGameObjectWithTag returns null when no active object has the tag, so tags a level
