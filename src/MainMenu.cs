@@ -50,7 +50,7 @@ public class MainMenu : MonoBehaviour {
         // Maps the highest unlocked level onto the scroll position, assuming 20 levels. For
         // example, 10 unlocked gives 0.5 and scrolls halfway.
         values = PlayerPrefs.GetInt("Levels") / 20f;
-		levelChange.GetComponent<ScrollRect> ().horizontalNormalizedPosition = values ;
+		levelChange.horizontalNormalizedPosition = values ;
 		// The loop is inclusive: a saved value of 3 enables levels[0] to levels[3]. It stops at the
 		// last level button, so all of them are open once the last level is done.
 		for (int i= 0; i <= PlayerPrefs.GetInt("Levels") && i < levels.Length; i++) {
