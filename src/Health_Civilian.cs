@@ -10,13 +10,13 @@ public class Health_Civilian : MonoBehaviour
     /// </summary>
     public int currentHealth = 10; //how much health we have
     private Animator animator;
-    private UnityEngine.NavMeshAgent agent;
+    private NavMeshAgent agent;
     public GameObject levelFailedPanel, gameplaypanel;
     // Use this for initialization
     void Start()
     {
         animator = GetComponent<Animator>();
-        agent = GetComponent<UnityEngine.NavMeshAgent>();
+        agent = GetComponent<NavMeshAgent>();
     }
     public void Damage(int damageAmount) //amount of heath enemy gets taken away
     {
