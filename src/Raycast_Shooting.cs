@@ -113,27 +113,6 @@ public class Raycast_Shooting : MonoBehaviour
 	/// </summary>
 	public static int finalCount;
 
-	float health;
-	float health1;
-	float health2;
-	float health3;
-	float health4;
-	float health5;
-	float health6;
-	float health7;
-	float health8;
-	float health9;
-	float health10;
-	float health11;
-	float health12;
-	float health13;
-	float health14;
-
-	float health1a;
-	float health1b;
-	float health1c;
-	float health1d;
-	float health1e;
 
 
 
@@ -252,28 +231,6 @@ public class Raycast_Shooting : MonoBehaviour
 				var civilianHealth = hit.collider.GetComponent<Health_Civilian>();
 
 
-				// These copies of each enemy's static currentHealth are taken before any damage is
-				// applied in this shot.
-				health = Health_AI.currentHealth;
-				health1 = Health_AI1.currentHealth;
-				health2 = Health_AI2.currentHealth;
-				health3 = Health_AI3.currentHealth;
-				health4 = Health_AI4.currentHealth;
-				health5 = Health_AI5.currentHealth;
-				health6 = Health_AI6.currentHealth;
-				health7 = Health_AI7.currentHealth;
-				health8 = Health_AI8.currentHealth;
-				health9 = Health_AI9.currentHealth;
-				health10 = Health_AI10.currentHealth;
-				health11 = Health_AI11.currentHealth;
-				health12 = Health_AI12.currentHealth;
-				health13 = Health_AI13.currentHealth;
-				health14 = Health_AI14.currentHealth;
-				health1a = Health_AI1a.currentHealth;
-				health1b = Health_AI1b.currentHealth;
-				health1c = Health_AI1c.currentHealth;
-				health1d = Health_AI1d.currentHealth;
-				health1e = Health_AI1e.currentHealth;
 
 
 				// Each Head or Body tag is tied to one Health_AI class through its static

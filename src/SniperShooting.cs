@@ -49,26 +49,6 @@ public class SniperShooting : MonoBehaviour {
 	private bool body1e;
 	public float newCurrentBullets;
 	public float bulletsLeft;
-	private float health;
-	private float health1;
-	private float health2;
-	private float health3;
-	private float health4;
-	private float health5;
-	private float health6;
-	private float health7;
-	private float health8;
-	private float health9;
-	private float health10;
-	private float health11;
-	private float health12;
-	private float health13;
-	private float health14;
-	private float health1a;
-	private float health1b;
-	private float health1c;
-	private float health1d;
-	private float health1e;
 	public int headShotCount;
 	/// <summary>
 	/// Set in Start, so the last instance to start is the one other scripts reach.
@@ -115,31 +95,6 @@ public class SniperShooting : MonoBehaviour {
 				// Only the GameObject of the collider actually hit is searched, not its parents or
 				// children.
 				Health_Civilian civilian=hit.collider.GetComponent<Health_Civilian> ();
-				health = Health_AI.currentHealth;
-				health1 = Health_AI1.currentHealth;
-				health2 = Health_AI2.currentHealth;
-
-				health3 = Health_AI3.currentHealth;
-				health4 = Health_AI4.currentHealth;
-				health5 = Health_AI5.currentHealth;
-
-				health6 = Health_AI3.currentHealth;
-				health7 = Health_AI4.currentHealth;
-				health8 = Health_AI5.currentHealth;
-
-
-				health9 = Health_AI9.currentHealth;
-				health10 = Health_AI10.currentHealth;
-				health11 = Health_AI11.currentHealth;
-				health12 = Health_AI12.currentHealth;
-				health13 = Health_AI13.currentHealth;
-				health14 = Health_AI14.currentHealth;
-
-				health1a = Health_AI1a.currentHealth;
-				health1b = Health_AI1b.currentHealth;
-				health1c = Health_AI1c.currentHealth;
-				health1d = Health_AI1d.currentHealth;
-				health1e = Health_AI1e.currentHealth;
 
 				// Tags are compared exactly and are case-sensitive. A headshot deals 20; body and
 				// civilian hits deal gunDamage, the inspector value.
