@@ -15,7 +15,6 @@ public class MainMenu : MonoBehaviour {
 	public static int  Riffelindex;
 	public GameObject 	rifle1,rifle2,rifle3,rifle4; 
 	public static int rifle_code;
-	float values;
 	public Text totalcoins;
 
 	public static int currentlevel = 1;
@@ -49,8 +48,7 @@ public class MainMenu : MonoBehaviour {
         
         // Maps the highest unlocked level onto the scroll position, assuming 20 levels. For
         // example, 10 unlocked gives 0.5 and scrolls halfway.
-        values = PlayerPrefs.GetInt("Levels") / 20f;
-		levelChange.horizontalNormalizedPosition = values ;
+		levelChange.horizontalNormalizedPosition = PlayerPrefs.GetInt("Levels") / 20f;
 		// The loop is inclusive: a saved value of 3 enables levels[0] to levels[3]. It stops at the
 		// last level button, so all of them are open once the last level is done.
 		for (int i= 0; i <= PlayerPrefs.GetInt("Levels") && i < levels.Length; i++) {
